@@ -1,0 +1,17 @@
+namespace Lorrilor
+{
+	public partial class Resource
+	{
+		public partial class Style
+		{
+			static Style()
+			{
+				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
+			}
+
+			private Style()
+			{
+			}
+		}
+	}
+}
