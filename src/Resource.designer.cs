@@ -43,6 +43,30 @@ namespace Lorrilor {
             private Boolean() {
             }
         }
+        
+        public partial class Color
+        {
+            static Color()
+            {
+                global::Android.Runtime.ResourceIdManager.UpdateIdValues();
+            }
+            
+            private Color()
+            {
+            }
+        }
+        
+        public partial class Style
+        {
+            static Style()
+            {
+                global::Android.Runtime.ResourceIdManager.UpdateIdValues();
+            }
+            
+            private Style()
+            {
+            }
+        }
     }
 }
 #pragma warning restore 1591
