@@ -1,0 +1,5 @@
+namespace Lorrilor.Data;
+
+public class WeatherForecastService
+{
+}
